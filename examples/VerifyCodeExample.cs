@@ -1,0 +1,4 @@
+#:project ../src/SharpDevLib/SharpDevLib.csproj
+using SharpDevLib;
+
+Console.WriteLine(VerifyCodeUtil.GenerateCode().Code);

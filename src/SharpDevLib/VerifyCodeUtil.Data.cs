@@ -1,0 +1,11 @@
+namespace SharpDevLib
+{
+    public static partial class VerifyCodeUtil
+    {
+        static VerifyCodeUtil()
+        {
+            seedDataWithOnlyNumber = "0123456789";
+            seedData = "23456789abcdefghijkmnpqrstuvwxyzABCDEFGHJKLMNPQRSTUVWXYZ";
+        }
+    }
+}
