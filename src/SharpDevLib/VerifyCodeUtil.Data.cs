@@ -1,3 +1,8 @@
+using SixLabors.ImageSharp;
+using System;
+using System.Collections.Generic;
+using System.IO;
+
 namespace SharpDevLib
 {
     public static partial class VerifyCodeUtil
@@ -6,6 +11,11 @@ namespace SharpDevLib
         {
             seedDataWithOnlyNumber = "0123456789";
             seedData = "23456789abcdefghijkmnpqrstuvwxyzABCDEFGHJKLMNPQRSTUVWXYZ";
+            symbolSeedData = "~!@#$%^&*+=?";
+            colorSeedData = new List<Color> { Color.Black, Color.DarkBlue, Color.DarkGreen, Color.DarkRed, Color.Purple, Color.SaddleBrown };
+            using var stream = new MemoryStream();
+            typeof(VerifyCodeUtil).Assembly.GetManifestResourceStream("SharpDevLib.DejaVuSans-Bold.ttf").CopyTo(stream);
+            _font = Convert.ToBase64String(stream.ToArray());
         }
     }
 }
