@@ -69,10 +69,10 @@ namespace SharpDevLib
             {
                 padding = 0;
             }
-            var maskTop = (height - rise) / 2;
-            if (maskTop <= padding)
+            var maxTop = (height - rise) / 2;
+            if (maxTop <= padding)
             {
-                maskTop = padding;
+                maxTop = padding;
             }
             var image = new Image<Rgba32>(width, height, new Rgba32(200, 240, 240, 240));
 
@@ -89,7 +89,7 @@ namespace SharpDevLib
             for (int i = 0; i < imgLength; i++)
             {
                 var left = (i + 0.5f) * rise;
-                var top = random.Next(padding, (int)maskTop);
+                var top = random.Next(padding, (int)maxTop);
                 image.Mutate(x => x.DrawText(code[i].ToString(), font, GetRandomColor(), new PointF(left, top)));
             }
 
