@@ -60,10 +60,9 @@ namespace SharpDevLib
         private static byte[] GenerateImage(string code)
         {
             Random random = new Random();
-            int imgLength = code.Length;
             int width = 200;
             int height = 50;
-            float rise = width / (imgLength + 0.5f);
+            float rise = width / (code.Length + 0.5f);
             var padding = 2;
             if (padding + rise >= height)
             {
@@ -86,7 +85,7 @@ namespace SharpDevLib
 
             var font = fontFamily.CreateFont(rise, FontStyle.Bold);
             //验证码
-            for (int i = 0; i < imgLength; i++)
+            for (int i = 0; i < code.Length; i++)
             {
                 var left = (i + 0.5f) * rise;
                 var top = random.Next(padding, (int)maxTop);
